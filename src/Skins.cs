@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Menu button that loads scene 2.
+/// </summary>
+public class Skins : MonoBehaviour
+{
+    public Sprite defSprite;
+    public Sprite selectedSprite;
+    public Sprite pressedSprite;
+
+    private void OnMouseEnter()
+    {
+        GetComponent<Image>().sprite = selectedSprite;
+    }
+
+    private void OnMouseExit()
+    {
+        GetComponent<Image>().sprite = defSprite;
+    }
+
+
+    private void OnMouseUpAsButton()
+    {
+        GetComponent<Image>().sprite = pressedSprite;
+        SceneManager.LoadScene(2);
+    }
+}
