@@ -70,9 +70,9 @@ public class GameTests : Stage
         Drag(Left);
         Assert.Equal(2f, game.player.transform.eulerAngles.z, 3);
 
-        Send(game.pause, "OnMouseUpAsButton");
+        Press(game.pause);
         Drag(Left);
-        Send(game.pause, "OnMouseUpAsButton");
+        Press(game.pause);
         Assert.Equal(2f, game.player.transform.eulerAngles.z, 3);
 
         Lose();
@@ -135,14 +135,14 @@ public class GameTests : Stage
     {
         Engine.Run(1f);
         var shape = GameObject.Find("Hexagon(Clone)");
-        Send(game.pause, "OnMouseUpAsButton");
+        Press(game.pause);
         Assert.True(game.pause.panel.active);
         Assert.Equal(0f, Time.timeScale);
         float scale = shape.transform.localScale.x;
         Engine.Run(1f);
         Assert.Equal(scale, shape.transform.localScale.x);
 
-        Send(game.pause, "OnMouseUpAsButton");
+        Press(game.pause);
         Assert.False(game.pause.panel.active);
         Assert.Equal(1f, Time.timeScale);
         Engine.Run(0.2f);
@@ -156,7 +156,7 @@ public class GameTests : Stage
         Engine.Frame(0.02f);
         Lose();
         Send(game.pause, "OnMouseEnter");
-        Send(game.pause, "OnMouseUpAsButton");
+        Press(game.pause);
         Assert.Null(game.pause.GetComponent<Image>().sprite);
         Assert.False(game.pause.panel.active);
         Assert.Equal(1f, Time.timeScale);

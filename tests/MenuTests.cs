@@ -5,8 +5,6 @@ using Xunit;
 
 public class MenuTests : Stage
 {
-    static void Press(Component button) => Send(button, "OnMouseUpAsButton");
-
     [Fact]
     public void Job5_TutorialPauseTogglesTimeAndTheCloseButtonsClosePanels()
     {

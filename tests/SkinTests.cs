@@ -31,8 +31,6 @@ public class SkinTests : Stage
         return skin;
     }
 
-    static void Press(Component button) => Send(button, "OnMouseUpAsButton");
-
     static string Shown(Component skin) => skin.GetComponent<Image>().sprite.name;
 
     [Fact]

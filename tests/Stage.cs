@@ -22,6 +22,8 @@ public abstract class Stage
     protected static void Send(Component target, string message, object value = null) =>
         target.gameObject.SendMessage(message, value);
 
+    protected static void Press(Component button) => Send(button, "OnMouseUpAsButton");
+
     /// <summary>What the scripts wrote to the console while the action ran.</summary>
     protected static string Output(Action action)
     {
