@@ -17,7 +17,8 @@ public class GameTests : Stage
         Send(game.drag, "OnMouseDrag");
     }
 
-    void Lose() => Send(game.player, "OnTriggerEnter2D", GameObject.Find("Hexagon(Clone)").GetComponent<Collider2D>());
+    void Lose(GameScene scene = null) =>
+        Send((scene ?? game).player, "OnTriggerEnter2D", GameObject.Find("Hexagon(Clone)").GetComponent<Collider2D>());
 
     [Fact]
     public void Job1_ShapesSpawnTurnShrinkAndScore()
@@ -109,7 +110,7 @@ public class GameTests : Stage
         {
             var game = Scenes.Game();
             Engine.Frame(0.02f);
-            var said = Output(() => Send(game.player, "OnTriggerEnter2D", GameObject.Find("Hexagon(Clone)").GetComponent<Collider2D>()));
+            var said = Output(() => Lose(game));
             Assert.Equal("You Lost", game.player.bestScore.text);
             Assert.Equal(loss == 4, said.Contains("Ad:"));
         }
