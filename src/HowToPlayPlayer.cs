@@ -25,12 +25,12 @@ public class HowToPlayPlayer : MonoBehaviour
     {
         if (Camera.main.ScreenToWorldPoint(Input.mousePosition).x < 0)
         {
-            // Uses the fixed step, so the spin per drag event does not follow the frame rate.
-            player.transform.RotateAround(Vector3.zero, Vector3.forward, movement * Time.fixedDeltaTime * moveSpeed);
+            // Scaled by the frame time, so the spin per second does not follow the frame rate.
+            player.transform.RotateAround(Vector3.zero, Vector3.forward, movement * Time.deltaTime * moveSpeed);
         }
         else
         {
-            player.transform.RotateAround(Vector3.zero, Vector3.forward, movement * Time.fixedDeltaTime * -moveSpeed);
+            player.transform.RotateAround(Vector3.zero, Vector3.forward, movement * Time.deltaTime * -moveSpeed);
         }
     }
 

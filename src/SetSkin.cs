@@ -75,7 +75,11 @@ public class SetSkin : MonoBehaviour
         // The button shows pressed only while its key is the selected skin.
         if (key != PlayerPrefs.GetInt("sprite"))
         {
-            GetComponent<Image>().sprite = defSprite;
+            // A hovered button keeps its hover sprite until OnMouseExit.
+            if (GetComponent<Image>().sprite != selectedSprite)
+            {
+                GetComponent<Image>().sprite = defSprite;
+            }
         }
         else
         {

@@ -30,11 +30,11 @@ public class move : MonoBehaviour
             if (Camera.main.ScreenToWorldPoint(Input.mousePosition).x < 0)
             {
                 // Drags left of world x = 0 spin counterclockwise, right of it clockwise.
-                player.transform.RotateAround(Vector3.zero, Vector3.forward, movement * Time.fixedDeltaTime * moveSpeed);
+                player.transform.RotateAround(Vector3.zero, Vector3.forward, movement * Time.deltaTime * moveSpeed);
             }
             else
             {
-                player.transform.RotateAround(Vector3.zero, Vector3.forward, movement * Time.fixedDeltaTime * -moveSpeed);
+                player.transform.RotateAround(Vector3.zero, Vector3.forward, movement * Time.deltaTime * -moveSpeed);
             }
         }
     }

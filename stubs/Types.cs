@@ -73,7 +73,6 @@ namespace UnityEngine
         /// <summary>Both scaled by timeScale; set by Engine.Frame.</summary>
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
-        public static float fixedDeltaTime => 0.02f;
     }
 
     public static class Input

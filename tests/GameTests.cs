@@ -61,6 +61,11 @@ public class GameTests : Stage
         Drag(Right);
         Drag(Right);
         Assert.Equal(-9f, game.player.transform.eulerAngles.z, 3);
+
+        // Each drag turns by the frame's time: a frame twice as long turns twice as far.
+        Engine.Frame(0.04f);
+        Drag(Right);
+        Assert.Equal(-27f, game.player.transform.eulerAngles.z, 3);
     }
 
     [Fact]
