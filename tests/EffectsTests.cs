@@ -5,7 +5,7 @@ using Xunit;
 public class EffectsTests : Stage
 {
     [Fact]
-    public void Job12_TutorialDragsTurnTheBallAtTheSavedSpeedAndItsSliderSavesIt()
+    public void TutorialDragsTurnTheBallAtTheSavedSpeedAndItsSliderSavesIt()
     {
         PlayerPrefs.SetFloat("moveSpeed", 200);
         new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
@@ -28,7 +28,7 @@ public class EffectsTests : Stage
     }
 
     [Fact]
-    public void Job13_TheBackdropEasesToAColourPickedEveryWaitSec()
+    public void TheBackdropEasesToAColourPickedEveryWaitSec()
     {
         var camera = Scenes.Add<Camera>("Main Camera");
         var backdrop = Scenes.Add<colorChange>("Backdrop");
@@ -49,7 +49,7 @@ public class EffectsTests : Stage
     }
 
     [Fact]
-    public void Job13_AnOpaqueImageFadesOutAndAnIconSwingsBetweenItsBounds()
+    public void AnOpaqueImageFadesOutAndAnIconSwingsBetweenItsBounds()
     {
         var fade = Scenes.Add<AlphaController>("Fade");
         fade.AlphaObj = Scenes.Panel("Curtain", true);

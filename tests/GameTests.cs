@@ -21,7 +21,7 @@ public class GameTests : Stage
         Send((scene ?? game).player, "OnTriggerEnter2D", GameObject.Find("Hexagon(Clone)").GetComponent<Collider2D>());
 
     [Fact]
-    public void Job1_ShapesSpawnTurnShrinkAndScore()
+    public void ShapesSpawnTurnShrinkAndScore()
     {
         Engine.Run(0.04f);
         var shape = GameObject.Find("Hexagon(Clone)");
@@ -49,7 +49,7 @@ public class GameTests : Stage
     }
 
     [Fact]
-    public void Job2_DragsTurnTheBallEachWayAtTheSavedSpeed()
+    public void DragsTurnTheBallEachWayAtTheSavedSpeed()
     {
         Engine.Frame(0.02f);
         Assert.Equal(450f, PlayerPrefs.GetFloat("moveSpeed"));
@@ -87,7 +87,7 @@ public class GameTests : Stage
     }
 
     [Fact]
-    public void Job3_APointContactEndsTheRunAndSavesTheBeatenBest()
+    public void APointContactEndsTheRunAndSavesTheBeatenBest()
     {
         Engine.Run(4.1f);
         var shape = GameObject.Find("Hexagon(Clone)");
@@ -124,7 +124,7 @@ public class GameTests : Stage
     }
 
     [Fact]
-    public void Job4_TheBannerShowsOnceTheBestIsPassedAndFades()
+    public void TheBannerShowsOnceTheBestIsPassedAndFades()
     {
         Engine.Run(4f);
         Assert.False(game.player.newBestScorePanel.active);
@@ -137,7 +137,7 @@ public class GameTests : Stage
     }
 
     [Fact]
-    public void Job5_PauseStopsTimeAndTheNextPressResumes()
+    public void PauseStopsTimeAndTheNextPressResumes()
     {
         Engine.Run(1f);
         var shape = GameObject.Find("Hexagon(Clone)");

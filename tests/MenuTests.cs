@@ -6,7 +6,7 @@ using Xunit;
 public class MenuTests : Stage
 {
     [Fact]
-    public void Job5_TutorialPauseTogglesTimeAndTheCloseButtonsClosePanels()
+    public void TutorialPauseTogglesTimeAndTheCloseButtonsClosePanels()
     {
         var pause = Scenes.Button<HowToPlayPause>("Pause");
         pause.panel = Scenes.Panel("Pause panel");
@@ -28,7 +28,7 @@ public class MenuTests : Stage
     }
 
     [Fact]
-    public void Job6_MenuButtonsSwapSpritesAndLoadTheirScenes()
+    public void MenuButtonsSwapSpritesAndLoadTheirScenes()
     {
         Check<play>(1);
         Check<Skins>(2);
@@ -56,7 +56,7 @@ public class MenuTests : Stage
     }
 
     [Fact]
-    public void Job7_TheMenuShowsLossesAndTheBestScore()
+    public void TheMenuShowsLossesAndTheBestScore()
     {
         PlayerPrefs.SetInt("loseStreak", 3);
         PlayerPrefs.SetInt("score", 7);
@@ -67,7 +67,7 @@ public class MenuTests : Stage
     }
 
     [Fact]
-    public void Job8_SettingsSaveVolumeAndSpeedAndPutThemBack()
+    public void SettingsSaveVolumeAndSpeedAndPutThemBack()
     {
         var settings = Scenes.Button<settingsScript>("Settings");
         settings.panel = Scenes.Panel("Settings panel");
@@ -96,7 +96,7 @@ public class MenuTests : Stage
     }
 
     [Fact]
-    public void Job11_RateOpensTheStorePage()
+    public void RateOpensTheStorePage()
     {
         var rate = Scenes.Button<rateScript>("Rate");
         Assert.Contains("Open URL: https://play.google.com/store/apps/details?id=", Output(() => Press(rate)));

@@ -34,7 +34,7 @@ public class SkinTests : Stage
     static string Shown(Component skin) => skin.GetComponent<Image>().sprite.name;
 
     [Fact]
-    public void Job9_AnUnlockedSkinIsChosenAndShown()
+    public void AnUnlockedSkinIsChosenAndShown()
     {
         PlayerPrefs.SetInt("Star", 1);
         Engine.Frame(0.02f);
@@ -94,7 +94,7 @@ public class SkinTests : Stage
     }
 
     [Fact]
-    public void Job10_TheSecretSkinShowsAndCanBeChosenOnlyOnceTheLinkIsOpened()
+    public void TheSecretSkinShowsAndCanBeChosenOnlyOnceTheLinkIsOpened()
     {
         var secret = Secret();
         Engine.Frame(0.02f);
